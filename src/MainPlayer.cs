@@ -1,3 +1,4 @@
+using CoolList;
 using DSkin.Controls;
 using DSkin.Forms;
 using System;
@@ -8,7 +9,7 @@ using System.Windows.Forms;
 namespace LYPlayer
 {
     /// <summary>
-    /// The main window: the playlist of the songs given on the command line.
+    /// The main window: the playlist of the songs given on the command line, and the song search.
     /// </summary>
     public class MainPlayer : DSkinForm
     {
@@ -16,6 +17,7 @@ namespace LYPlayer
         private MusicCore musicCore = new MusicCore();
         private List<ListItem> listItems = new List<ListItem>();
         private DSkinListBox dSkinListBox1;
+        private Button button1;
 
         public MainPlayer(string[] fileNames)
         {
@@ -36,15 +38,39 @@ namespace LYPlayer
             get { return musicCore; }
         }
 
+        private void button1_Click(object sender, EventArgs e)
+        {
+            SearchForm searchForm = new SearchForm();
+            searchForm.SearchTextChanged += new EventHandler(this.searchForm_SearchTextChanged);
+            searchForm.Show(this);
+        }
+
+        private void searchForm_SearchTextChanged(object sender, EventArgs e)
+        {
+            string text = ((SearchForm)sender).SearchText.ToLower();
+            List<ListItem> shown = new List<ListItem>();
+            foreach (ListItem listItem in listItems)
+            {
+                if (listItem.MusicName.ToLower().Contains(text))
+                    shown.Add(listItem);
+            }
+            this.dSkinListBox1.DataSource = shown;
+        }
+
         private void InitializeComponent()
         {
             this.dSkinListBox1 = new DSkinListBox();
+            this.button1 = new Button();
             this.SuspendLayout();
             this.dSkinListBox1.BackColor = Color.FromArgb(64, 64, 64);
             this.dSkinListBox1.Dock = DockStyle.Fill;
-            this.dSkinListBox1.ItemTemplate = typeof(CoolList.ListItemTemplate);
+            this.dSkinListBox1.ItemTemplate = typeof(ListItemTemplate);
+            this.button1.Dock = DockStyle.Top;
+            this.button1.Text = "搜索";
+            this.button1.Click += new EventHandler(this.button1_Click);
             this.ClientSize = new Size(300, 400);
             this.Controls.Add(this.dSkinListBox1);
+            this.Controls.Add(this.button1);
             this.Text = "LYPlayer";
             this.ResumeLayout(false);
         }

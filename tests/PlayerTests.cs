@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using CoolList;
 using DSkin.Controls;
 using DSkin.DirectUI;
 using NAudio.Wave;
@@ -84,6 +85,23 @@ namespace LYPlayer.Tests
             Mouse(list, "OnMouseDoubleClick", 5);
             Assert.Equal(first, core.FileName);
             Assert.False(Label(list, 1).Controls[0].Visible);
+        }
+
+        [Fact]
+        public void SearchKeepsTheSongsWhoseNameHasTheText()
+        {
+            DSkinListBox list = Start(Wav("Alpha", 1), Wav("Beta", 1), Wav("alphabet", 1));
+            list.Parent.Controls.OfType<Button>().Single().PerformClick();
+            SearchForm search = ((Form)list.Parent).OwnedForms.OfType<SearchForm>().Single();
+            object sender = null;
+            search.SearchTextChanged += (s, e) => sender = s;
+            search.SearchText = "ALP";
+            Assert.Same(search, sender);
+            Assert.Equal(new[] { "Alpha", "alphabet" }, list.Items.Select(row => ((ListItem)row.RowData).MusicName));
+            search.SearchText = "zzz";
+            Assert.Empty(list.Items);
+            search.SearchText = "";
+            Assert.Equal(3, list.Items.Count);
         }
     }
 }
