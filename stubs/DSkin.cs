@@ -87,12 +87,13 @@ namespace DSkin.Controls
                 Load(this, EventArgs.Empty);
         }
 
-        internal void RaiseMouseEnter(MouseEventArgs e)
+        /// <summary>entered is null when the pointer leaves.</summary>
+        internal void Hover(MouseEventArgs entered)
         {
-            if (e == null)
+            if (entered == null)
                 OnMouseLeave(EventArgs.Empty);
             else
-                OnMouseEnter(e);
+                OnMouseEnter(entered);
         }
 
         internal void RaiseMouseDoubleClick(MouseEventArgs e)
@@ -163,10 +164,10 @@ namespace DSkin.Controls
             if (item == hovered)
                 return;
             if (hovered != null)
-                hovered.RaiseMouseEnter(null);
+                hovered.Hover(null);
             hovered = item;
             if (item != null)
-                item.RaiseMouseEnter(e);
+                item.Hover(e);
             Invalidate();
         }
 
