@@ -169,7 +169,7 @@ namespace CoolList
             {               
                 // Shade width is the row width scaled by the playback fraction: a 290 px row at 30
                 // s of a 120 s song gives 72.5 px.
-                double width = (double)this.Width * LYPlayer.MainPlayer.Instance.MusicCore.CurrentTime / LYPlayer.MainPlayer.Instance.MusicCore.Length;
+                double width = this.Width * LYPlayer.MainPlayer.Instance.MusicCore.CurrentTime / LYPlayer.MainPlayer.Instance.MusicCore.Length;
 
                 // Nothing is drawn at zero progress or when the fraction comes out negative.
                 if (width > 0)
