@@ -99,7 +99,7 @@ namespace CoolList
                 {
                     timer = new System.Windows.Forms.Timer();
                     timer.Enabled = (listItem.FileName.ToLower() == listItem.MainPlayer.MusicCore.FileName.ToLower());
-                    timer.Tick += (a, b) =>
+                    timer.Tick += (sender, e) =>
                     {
                         Invalidate();
                     };
